@@ -1,0 +1,73 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using Microsoft.Win32;
+
+using BelveNex.Plugins.UI;
+using BelveNex.Plugins.UI.WPF;
+
+using A = BelveNex.Plugins;
+using AC = BelveNex.Plugins.Xml.Activities;
+using B = BelveNex.Plugins.Xml.Binders;
+using B1 = BelveNex.Plugins.Xml.Binders.Xml;
+using UI = BelveNex.Plugins.Xml.UI;
+
+using R1 = BelveNex.Resources.Plugins.Xml.R;
+
+namespace BelveNex.Plugins.Xml.UI.Activities.Xml
+{
+    /// <summary>
+    /// Interaction logic for DatasetToXmlEditor.xaml
+    /// </summary>
+    [ActivityPresentationAttribute(Presents = typeof(AC.Xml.DatasetToXmlActivity), AutowireBinder = true)]
+    public partial class DatasetToXmlEditor : ActivityPropertyPane
+    {
+
+        /// <summary>
+        /// Property pane that turns a dataset into XML, bound to DatasetToXmlActivity; unlike the
+        /// other editors it has no session control.
+        /// </summary>
+        public DatasetToXmlEditor()
+        {
+            InitializeComponent();
+
+            this.ActivityChanged += new ActivityChangedEventHandler(DatasetToXmlEditor_ActivityChanged);
+            this.ActivityChanging += new ActivityChangingEventHandler(DatasetToXmlEditor_ActivityChanging);
+            this.ActivityValidating += new ActivityValidateEventHandler(DatasetToXmlEditor_ActivityValidating);
+        }
+
+        public new B1.DatasetToXmlBinder Binder
+        {
+            // Typed DataContext accessor; it is null when the bound binder is of another type.
+            get { return base.DataContext as B1.DatasetToXmlBinder; }
+            set { base.DataContext = value; }
+        }
+
+        private void DatasetToXmlEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        {
+            // Starts invalid and returns on the first empty field, so the dataset error takes
+            // precedence over the result-variable error.
+            args.IsValid = false;
+            if (!Validate(txtDataset, !string.IsNullOrEmpty(txtDataset.Text), R1.ErrorXmlMissingDataset))
+                return;
+            // Only null or empty text fails this check, so any typed variable name passes.
+            if (!Validate(cmbResultVariable, !string.IsNullOrEmpty(cmbResultVariable.Text), R1.ErrorXmlMissingResultVariable))
+                return;
+            args.IsValid = true;
+        }
+
+        private void DatasetToXmlEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        {
+            A.AmlParam amlParams = args.Parameters;
+        }
+
+        private void DatasetToXmlEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        {
+            A.AmlParam amlParams = args.Parameters;
+
+            // The dataset section is opened on each activity change, so the required field is
+            // visible when editing begins.
+            expDatset.IsExpanded = true;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using Microsoft.Win32;
+
+using BelveNex.Plugins.UI;
+using BelveNex.Plugins.UI.WPF;
+
+using A = BelveNex.Plugins;
+using AC = BelveNex.Plugins.Xml.Activities;
+using B = BelveNex.Plugins.Xml.Binders;
+using B1 = BelveNex.Plugins.Xml.Binders.Xml;
+using UI = BelveNex.Plugins.Xml.UI;
+
+using R1 = BelveNex.Resources.Plugins.Xml.R;
+
+namespace BelveNex.Plugins.Xml.UI.Activities.Xml
+{
+    /// <summary>
+    /// Interaction logic for ImportEditor.xaml
+    /// </summary>
+    [ActivityPresentationAttribute(Presents = typeof(AC.Xml.ImportActivity), AutowireBinder = true)]
+    public partial class ImportEditor : ActivityPropertyPane
+    {
+
+        /// <summary>
+        /// Property pane for the import step, bound to ImportActivity; its namespace grid edits
+        /// prefix and URI pairs for the session.
+        /// </summary>
+        public ImportEditor()
+        {
+            InitializeComponent();
+
+            // The grid's columns are set up before the parent pane is assigned or any items are
+            // bound.
+            nameSpaceGrid.SetNameSpaceColumns();
+
+            nameSpaceGrid.ParentPropertyPane = this;
+
+            this.ActivityChanged += new ActivityChangedEventHandler(ImportEditor_ActivityChanged);
+            this.ActivityChanging += new ActivityChangingEventHandler(ImportEditor_ActivityChanging);
+            this.ActivityValidating += new ActivityValidateEventHandler(ImportEditor_ActivityValidating);
+        }
+
+        public new B1.ImportBinder Binder
+        {
+            get { return base.DataContext as B1.ImportBinder; }
+            set { base.DataContext = value; }
+        }
+
+        private void ImportEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        {
+            args.IsValid = false;
+            // Starts invalid. The file is checked before the session, so a missing file is
+            // reported first; namespaces are not checked, so an empty grid is accepted.
+            if (!Validate(txtExistingFile, !string.IsNullOrEmpty(txtExistingFile.Text), R1.ErrorXmlMissingFile))
+                return;
+
+            if (!Validate(cmbSession, !string.IsNullOrEmpty(cmbSession.Text), R1.ErrorXmlMissingSession))
+                return;
+            args.IsValid = true;
+        }
+
+        private void ImportEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        {
+            A.AmlParam amlParams = args.Parameters;
+        }
+
+        private void ImportEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        {
+            A.AmlParam amlParams = args.Parameters;
+            // Rebinds the grid to the new binder's collection on each change. This throws if
+            // DataContext is not an ImportBinder, because Binder is then null.
+            nameSpaceGrid.dataGrid.ItemsSource = Binder.NamespaceCollection;
+            expNode.IsExpanded = true;
+        }
+    }
+}
