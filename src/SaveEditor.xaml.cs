@@ -24,10 +24,9 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
         {
             InitializeComponent();
 
-            // The handler names say OutputEditor, but all three belong to this save pane.
-            base.ActivityChanged += new ActivityChangedEventHandler(OutputEditor_ActivityChanged);
-            base.ActivityChanging += new ActivityChangingEventHandler(OutputEditor_ActivityChanging);
-            base.ActivityValidating += new ActivityValidateEventHandler(OutputEditor_ActivityValidating);
+            base.ActivityChanged += new ActivityChangedEventHandler(SaveEditor_ActivityChanged);
+            base.ActivityChanging += new ActivityChangingEventHandler(SaveEditor_ActivityChanging);
+            base.ActivityValidating += new ActivityValidateEventHandler(SaveEditor_ActivityValidating);
         }
 
         /// <summary>
@@ -39,7 +38,7 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             set { base.DataContext = value; }
         }
 
-        void OutputEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
+        void SaveEditor_ActivityValidating(object sender, ActivityValidateEventArgs args)
         {
             // Starts invalid so every early return below rejects the pane; only reaching the end
             // accepts it.
@@ -68,12 +67,12 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             args.IsValid = true;
         }
 
-        void OutputEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
+        void SaveEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
             var p = args.Parameters;
         }
 
-        void OutputEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
+        void SaveEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
             var p = args.Parameters;
             // Opens the node settings group each time an activity is loaded into the pane.
