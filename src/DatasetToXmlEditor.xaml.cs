@@ -67,7 +67,7 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
             // The dataset section is opened on each activity change, so the required field is
             // visible when editing begins.
-            expDatset.IsExpanded = true;
+            expDataset.IsExpanded = true;
         }
     }
 }
