@@ -70,13 +70,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void CreateNodeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
         }
 
         void CreateNodeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
-
             // Binder is read without a null check, so this assumes the DataContext is already a
             // CreateNodeBinder when the activity changes.
             attrGrid.dataGrid.ItemsSource = Binder.AttributeCollection;

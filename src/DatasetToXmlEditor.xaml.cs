@@ -58,13 +58,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         private void DatasetToXmlEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            A.AmlParam amlParams = args.Parameters;
         }
 
         private void DatasetToXmlEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            A.AmlParam amlParams = args.Parameters;
-
             // The dataset section is opened on each activity change, so the required field is
             // visible when editing begins.
             expDataset.IsExpanded = true;

@@ -53,12 +53,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void DeleteNodeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
         }
 
         void DeleteNodeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
             // Opens the node settings group each time an activity is loaded into the pane.
             expNode.IsExpanded = true;
         }

@@ -52,12 +52,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void EditNodeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
         }
 
         void EditNodeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
             // Opens the node settings group each time an activity is loaded into the pane.
             expNode.IsExpanded = true;
         }

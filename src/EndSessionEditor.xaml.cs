@@ -43,12 +43,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
         
         private void EndSessionEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var parameters = args.Parameters;
         }
         
         private void EndSessionEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var parameters = args.Parameters;
             // Reopens the section each time a step is loaded, so the session list is shown
             // expanded.
             expSession.IsExpanded = true;

@@ -70,13 +70,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         private void ExportEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            A.AmlParam amlParams = args.Parameters;
         }
 
         private void ExportEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            A.AmlParam amlParams = args.Parameters;
-
             // The session list is reloaded on each activity change so the control reflects the
             // activity just bound.
             sessionCtrl.Load();

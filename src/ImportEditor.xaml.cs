@@ -63,12 +63,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         private void ImportEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            A.AmlParam amlParams = args.Parameters;
         }
 
         private void ImportEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            A.AmlParam amlParams = args.Parameters;
             // Rebinds the grid to the new binder's collection on each change. This throws if
             // DataContext is not an ImportBinder, because Binder is then null.
             nameSpaceGrid.dataGrid.ItemsSource = Binder.NamespaceCollection;

@@ -74,13 +74,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void NodeToDatasetEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            AmlParam param = args.Parameters;
         }
 
         void NodeToDatasetEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            AmlParam param = args.Parameters;
-
             // Reloads the session control from the newly bound activity each time the activity
             // changes.
             this.sessionCtrl.Load();

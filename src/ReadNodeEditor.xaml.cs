@@ -57,12 +57,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void ReadNodeEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
         }
 
         void ReadNodeEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
             // Fills the session control from the loaded activity before the node group is opened.
             sessionCtrl.Load();
             

@@ -69,12 +69,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void SaveEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            var p = args.Parameters;
         }
 
         void SaveEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            var p = args.Parameters;
             // Opens the node settings group each time an activity is loaded into the pane.
             expNode.IsExpanded = true;
         }

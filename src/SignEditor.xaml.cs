@@ -71,15 +71,11 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
         /// </summary>
         void SignEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            AmlParam param = args.Parameters;
-
             this.Binder.Password = this.txtPassphrase.Password;
         }
 
         void SignEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            AmlParam param = args.Parameters;
-
             // Copies the stored passphrase back into the box, the other half of the manual copy in
             // ActivityChanging.
             this.txtPassphrase.Password = this.Binder.Password;

@@ -58,13 +58,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void TransformEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            AmlParam param = args.Parameters;
         }
 
         void TransformEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            AmlParam param = args.Parameters;
-
             // The grid source is set in code on every activity change rather than bound in markup,
             // so it follows the current binder's collection.
             this.xsltGrid.dataGrid.ItemsSource = this.Binder.XsltCollection;

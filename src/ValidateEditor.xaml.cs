@@ -51,13 +51,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 
         void ValidateEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            AmlParam param = args.Parameters;
         }
 
         void ValidateEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            AmlParam param = args.Parameters;
-
             // Rebinds the schema grid to the current binder's collection on every activity change,
             // before the session control loads.
             this.schemaList.dataGrid.ItemsSource = this.Binder.SchemaCollection;

@@ -70,15 +70,11 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
         /// </summary>
         void VerifyEditor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            AmlParam param = args.Parameters;
-
             this.Binder.Password = this.txtPassphrase.Password;
         }
 
         void VerifyEditor_ActivityChanged(object sender, ActivityChangedEventArgs args)
         {
-            AmlParam param = args.Parameters;
-
             // Restores the stored passphrase into the box when a new activity is bound.
             this.txtPassphrase.Password = this.Binder.Password;
 
