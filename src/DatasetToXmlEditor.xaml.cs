@@ -6,20 +6,17 @@ using Microsoft.Win32;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 
-using A = BelveNex.Plugins;
-using AC = BelveNex.Plugins.Xml.Activities;
-using B = BelveNex.Plugins.Xml.Binders;
-using B1 = BelveNex.Plugins.Xml.Binders.Xml;
-using UI = BelveNex.Plugins.Xml.UI;
+using BelveNex.Plugins.Xml.Activities.Xml;
+using BelveNex.Plugins.Xml.Binders.Xml;
 
-using R1 = BelveNex.Resources.Plugins.Xml.R;
+using BelveNex.Resources.Plugins.Xml;
 
 namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 {
     /// <summary>
     /// Interaction logic for DatasetToXmlEditor.xaml
     /// </summary>
-    [ActivityPresentationAttribute(Presents = typeof(AC.Xml.DatasetToXmlActivity), AutowireBinder = true)]
+    [ActivityPresentationAttribute(Presents = typeof(DatasetToXmlActivity), AutowireBinder = true)]
     public partial class DatasetToXmlEditor : ActivityPropertyPane
     {
 
@@ -36,10 +33,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             this.ActivityValidating += new ActivityValidateEventHandler(DatasetToXmlEditor_ActivityValidating);
         }
 
-        public new B1.DatasetToXmlBinder Binder
+        public new DatasetToXmlBinder Binder
         {
             // Typed DataContext accessor; it is null when the bound binder is of another type.
-            get { return base.DataContext as B1.DatasetToXmlBinder; }
+            get { return base.DataContext as DatasetToXmlBinder; }
             set { base.DataContext = value; }
         }
 
@@ -48,10 +45,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             // Starts invalid and returns on the first empty field, so the dataset error takes
             // precedence over the result-variable error.
             args.IsValid = false;
-            if (!Validate(txtDataset, !string.IsNullOrEmpty(txtDataset.Text), R1.ErrorXmlMissingDataset))
+            if (!Validate(txtDataset, !string.IsNullOrEmpty(txtDataset.Text), R.ErrorXmlMissingDataset))
                 return;
             // Only null or empty text fails this check, so any typed variable name passes.
-            if (!Validate(cmbResultVariable, !string.IsNullOrEmpty(cmbResultVariable.Text), R1.ErrorXmlMissingResultVariable))
+            if (!Validate(cmbResultVariable, !string.IsNullOrEmpty(cmbResultVariable.Text), R.ErrorXmlMissingResultVariable))
                 return;
             args.IsValid = true;
         }

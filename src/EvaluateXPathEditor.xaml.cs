@@ -6,20 +6,17 @@ using Microsoft.Win32;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 
-using A = BelveNex.Plugins;
-using AC = BelveNex.Plugins.Xml.Activities;
-using B = BelveNex.Plugins.Xml.Binders;
-using B1 = BelveNex.Plugins.Xml.Binders.Xml;
-using UI = BelveNex.Plugins.Xml.UI;
+using BelveNex.Plugins.Xml.Activities.Xml;
+using BelveNex.Plugins.Xml.Binders.Xml;
 
-using R1 = BelveNex.Resources.Plugins.Xml.R;
+using BelveNex.Resources.Plugins.Xml;
 
 namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 {
     /// <summary>
     /// Interaction logic for EvaluateXPathEditor.xaml
     /// </summary>
-    [ActivityPresentationAttribute(Presents = typeof(AC.Xml.EvaluateXPathActivity), AutowireBinder = true)]
+    [ActivityPresentationAttribute(Presents = typeof(EvaluateXPathActivity), AutowireBinder = true)]
     public partial class EvaluateXPathEditor : ActivityPropertyPane
     {
 
@@ -41,9 +38,9 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
         /// <summary>
         /// Typed view of DataContext; yields null if the host bound a different binder type.
         /// </summary>
-        public new B1.EvaluateXPathBinder Binder
+        public new EvaluateXPathBinder Binder
         {
-            get { return base.DataContext as B1.EvaluateXPathBinder; }
+            get { return base.DataContext as EvaluateXPathBinder; }
             set { base.DataContext = value; }
         }
 
@@ -52,11 +49,11 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             // Defaults to invalid; each failed check returns early, so the step is accepted only
             // when the XPath, the result variable and the session all pass.
             args.IsValid = false;
-            if (!Validate(txtXPath, !string.IsNullOrEmpty(txtXPath.Text), R1.ErrorXmlMissingXPath))
+            if (!Validate(txtXPath, !string.IsNullOrEmpty(txtXPath.Text), R.ErrorXmlMissingXPath))
                 return;
             // Uses the combo box's Text rather than its selection, so a typed variable name counts
             // as filled.
-            if (!Validate(cmbResultVariable, !string.IsNullOrEmpty(cmbResultVariable.Text), R1.ErrorXmlMissingResultVariable))
+            if (!Validate(cmbResultVariable, !string.IsNullOrEmpty(cmbResultVariable.Text), R.ErrorXmlMissingResultVariable))
                 return;
             if (!sessionCtrl.Validate())
                 return;

@@ -6,20 +6,17 @@ using Microsoft.Win32;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 
-using A = BelveNex.Plugins;
-using AC = BelveNex.Plugins.Xml.Activities;
-using B = BelveNex.Plugins.Xml.Binders;
-using B1 = BelveNex.Plugins.Xml.Binders.Xml;
-using UI = BelveNex.Plugins.Xml.UI;
+using BelveNex.Plugins.Xml.Activities.Xml;
+using BelveNex.Plugins.Xml.Binders.Xml;
 
-using R1 = BelveNex.Resources.Plugins.Xml.R;
+using BelveNex.Resources.Plugins.Xml;
 
 namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 {
     /// <summary>
     /// Interaction logic for ExportEditor.xaml
     /// </summary>
-    [ActivityPresentationAttribute(Presents = typeof(AC.Xml.ExportActivity), AutowireBinder = true)]
+    [ActivityPresentationAttribute(Presents = typeof(ExportActivity), AutowireBinder = true)]
     public partial class ExportEditor : ActivityPropertyPane
     {
 
@@ -44,9 +41,9 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
         /// Hides the base Binder with a typed view of DataContext; returns null when the context is
         /// not an ExportBinder.
         /// </summary>
-        public new B1.ExportBinder Binder
+        public new ExportBinder Binder
         {
-            get { return base.DataContext as B1.ExportBinder; }
+            get { return base.DataContext as ExportBinder; }
             set { base.DataContext = value; }
         }
 
@@ -57,11 +54,11 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             args.IsValid = false;
             // Checks run in form order and stop at the first failure, so only one error is shown
             // at a time. Whitespace-only text passes, since only null or empty is rejected.
-            if (!Validate(txtXPath, !string.IsNullOrEmpty(txtXPath.Text), R1.ErrorXmlMissingXPath))
+            if (!Validate(txtXPath, !string.IsNullOrEmpty(txtXPath.Text), R.ErrorXmlMissingXPath))
                 return;
-            if (!Validate(txtNewFile, !string.IsNullOrEmpty(txtNewFile.Text), R1.ErrorXmlMissingFile))
+            if (!Validate(txtNewFile, !string.IsNullOrEmpty(txtNewFile.Text), R.ErrorXmlMissingFile))
                 return;
-            if (!Validate(txtRootNodeName, !string.IsNullOrEmpty(txtRootNodeName.Text), R1.ErrorXmlMissingRootNode))
+            if (!Validate(txtRootNodeName, !string.IsNullOrEmpty(txtRootNodeName.Text), R.ErrorXmlMissingRootNode))
                 return;
             if (!sessionCtrl.Validate())
                 return;

@@ -6,20 +6,17 @@ using Microsoft.Win32;
 using BelveNex.Plugins.UI;
 using BelveNex.Plugins.UI.WPF;
 
-using A = BelveNex.Plugins;
-using AC = BelveNex.Plugins.Xml.Activities;
-using B = BelveNex.Plugins.Xml.Binders;
-using B1 = BelveNex.Plugins.Xml.Binders.Xml;
-using UI = BelveNex.Plugins.Xml.UI;
+using BelveNex.Plugins.Xml.Activities.Xml;
+using BelveNex.Plugins.Xml.Binders.Xml;
 
-using R1 = BelveNex.Resources.Plugins.Xml.R;
+using BelveNex.Resources.Plugins.Xml;
 
 namespace BelveNex.Plugins.Xml.UI.Activities.Xml
 {
     /// <summary>
     /// Interaction logic for ImportEditor.xaml
     /// </summary>
-    [ActivityPresentationAttribute(Presents = typeof(AC.Xml.ImportActivity), AutowireBinder = true)]
+    [ActivityPresentationAttribute(Presents = typeof(ImportActivity), AutowireBinder = true)]
     public partial class ImportEditor : ActivityPropertyPane
     {
 
@@ -42,9 +39,9 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             this.ActivityValidating += new ActivityValidateEventHandler(ImportEditor_ActivityValidating);
         }
 
-        public new B1.ImportBinder Binder
+        public new ImportBinder Binder
         {
-            get { return base.DataContext as B1.ImportBinder; }
+            get { return base.DataContext as ImportBinder; }
             set { base.DataContext = value; }
         }
 
@@ -53,10 +50,10 @@ namespace BelveNex.Plugins.Xml.UI.Activities.Xml
             args.IsValid = false;
             // Starts invalid. The file is checked before the session, so a missing file is
             // reported first; namespaces are not checked, so an empty grid is accepted.
-            if (!Validate(txtExistingFile, !string.IsNullOrEmpty(txtExistingFile.Text), R1.ErrorXmlMissingFile))
+            if (!Validate(txtExistingFile, !string.IsNullOrEmpty(txtExistingFile.Text), R.ErrorXmlMissingFile))
                 return;
 
-            if (!Validate(cmbSession, !string.IsNullOrEmpty(cmbSession.Text), R1.ErrorXmlMissingSession))
+            if (!Validate(cmbSession, !string.IsNullOrEmpty(cmbSession.Text), R.ErrorXmlMissingSession))
                 return;
             args.IsValid = true;
         }
